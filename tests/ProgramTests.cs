@@ -66,5 +66,51 @@ namespace InformationCollector.Tests
         {
             Assert.Equal(-1, await Run(config, args));
         }
+
+        [Fact]
+        public async Task CollectWritesVersionsCopiesAndNotesToTheZip()
+        {
+            var installationPath = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            File.WriteAllText("user.lic", "user licence");
+            Directory.CreateDirectory("machine");
+            File.WriteAllText("machine/machine.lic", "machine licence");
+            Directory.CreateDirectory("logs");
+            File.WriteAllText("logs/app.log", "log line");
+            var config = $"<Assemblies><Assembly><DisplayName>Product</DisplayName><InstallationPaths><InstallationPath>{installationPath}</InstallationPath>"
+                + "</InstallationPaths><AssemblyNames><AssemblyName>InformationCollector.CLI.dll</AssemblyName></AssemblyNames><LicensePaths>"
+                + "<PerUser><LicensePath>user.lic</LicensePath></PerUser><PerMachine><LicensePath>machine</LicensePath></PerMachine></LicensePaths>"
+                + $"</Assembly><Assembly><DisplayName>Other</DisplayName><InstallationPaths><InstallationPath>{installationPath}</InstallationPath>"
+                + "</InstallationPaths><AssemblyNames><AssemblyName>Missing.dll</AssemblyName></AssemblyNames></Assembly></Assemblies>"
+                + "<LogFileLocations><LogFileLocation>logs</LogFileLocation><LogFileLocation>nologs</LogFileLocation></LogFileLocations>" + Backend;
+
+            Assert.Equal(0, await Run(config, "-o", "out.zip"));
+
+            using (var zip = ZipFile.OpenRead("out.zip"))
+            {
+                var version = typeof(Program).Assembly.GetCustomAttribute<AssemblyFileVersionAttribute>().Version;
+                var assemblies = Read(zip, "Assemblies.txt");
+                Assert.Contains($"[Product]{Environment.NewLine}{Path.Combine(installationPath, "InformationCollector.CLI.dll")}: {version}", assemblies);
+                Assert.Contains($"[Other]{Environment.NewLine}Not found: {Path.Combine(installationPath, "Missing.dll")}", assemblies);
+                Assert.Equal("user licence", Read(zip, "Product/PerUser/user.lic"));
+                Assert.Equal("machine licence", Read(zip, "Product/PerMachine/machine.lic"));
+                Assert.Equal("log line", Read(zip, "Logs/app.log"));
+                Assert.Contains("Not found: nologs", Read(zip, "Logs.txt"));
+            }
+        }
+
+        [Fact]
+        public async Task WithoutOutputOrLogLocationsTheZipGoesToTheTempFolder()
+        {
+            var start = DateTime.Now.AddSeconds(-1);
+
+            Assert.Equal(0, await Run(Backend));
+
+            var zipPath = Directory.GetFiles(Path.GetTempPath(), "InformationCollector_*.zip").Single(path => File.GetLastWriteTime(path) >= start);
+            using (var zip = ZipFile.OpenRead(zipPath))
+            {
+                Assert.Equal("", Read(zip, "Logs.txt"));
+            }
+            File.Delete(zipPath);
+        }
     }
 }
