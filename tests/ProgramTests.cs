@@ -95,6 +95,8 @@ namespace InformationCollector.Tests
                 Assert.Equal("machine licence", Read(zip, "Product/PerMachine/machine.lic"));
                 Assert.Equal("log line", Read(zip, "Logs/app.log"));
                 Assert.Contains("Not found: nologs", Read(zip, "Logs.txt"));
+                Assert.Contains("No backend URL was given.", Read(zip, "BackendEnvironment.txt"));
+                Assert.Contains("No activation address is configured.", Read(zip, "ActivationAddress.txt"));
             }
         }
 
@@ -111,6 +113,65 @@ namespace InformationCollector.Tests
                 Assert.Equal("", Read(zip, "Logs.txt"));
             }
             File.Delete(zipPath);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public async Task BackendAndActivationStatusesAreReported()
+        {
+            var url = $"http://127.0.0.1:{FreePort()}";
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url + "/");
+            listener.Start();
+            _ = Task.Run(async () =>
+            {
+                while (listener.IsListening)
+                {
+                    var context = await listener.GetContextAsync();
+                    var path = context.Request.Url.AbsolutePath;
+                    context.Response.StatusCode = path == "/activation" ? 403 : path.EndsWith("/v1/health") ? 200 : 404;
+                    context.Response.Close();
+                }
+            });
+
+            try
+            {
+                Assert.Equal(0, await Run($"<ActivationAddress>{url}/activation</ActivationAddress>" + Backend, "-o", "out.zip", "-b", url));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+
+            using (var zip = ZipFile.OpenRead("out.zip"))
+            {
+                var backend = Read(zip, "BackendEnvironment.txt");
+                Assert.Contains($"{url}/users/v1/health: 200", backend);
+                Assert.Contains($"{url}/catalog/v1/health: 200", backend);
+                Assert.Contains($"{url}/activation: 403", Read(zip, "ActivationAddress.txt"));
+            }
+        }
+
+        [Fact]
+        public async Task BackendThatDoesNotAnswerIsReported()
+        {
+            var url = $"http://127.0.0.1:{FreePort()}";
+
+            Assert.Equal(0, await Run($"<ActivationAddress>{url}/activation</ActivationAddress>" + Backend, "-o", "out.zip", "-b", url));
+
+            using (var zip = ZipFile.OpenRead("out.zip"))
+            {
+                Assert.Contains($"{url}/users/v1/health: Connection refused", Read(zip, "BackendEnvironment.txt"));
+                Assert.Contains($"{url}/activation: Connection refused", Read(zip, "ActivationAddress.txt"));
+            }
         }
     }
 }
