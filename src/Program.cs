@@ -50,7 +50,11 @@ namespace InformationCollector.CLI
             {
                 Console.WriteLine("An error occurred during the execution.");
                 // The logger is null if the failure happened before the container was built, so
-                // only the console line is printed then.
+                // the cause is printed then, unless the parser failed and has written its own text.
+                if (_logWrapper == null && _parameters != null)
+                {
+                    Console.WriteLine(ex.Message);
+                }
                 _logWrapper?.Error(ex, ex.Message);
                 return -1;
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using InformationCollector.CLI.Config.Xml;
 using InformationCollector.Services.Collectors.BackendEnvironment;
@@ -18,7 +19,7 @@ namespace InformationCollector.CLI.Config
 
         /// <summary>
         /// Returns null for null input. Throws when the XML had no BackendEnvironmentInformation
-        /// element, because it is dereferenced unconditionally.
+        /// element, naming it.
         /// </summary>
         public static Configuration CreateFrom(XmlConfiguration configuration)
         {
@@ -39,6 +40,11 @@ namespace InformationCollector.CLI.Config
                     InstallationPaths = xmlAssemblyInformation.InstallationPaths,
                     LicensePaths = GetLicensePathContainerForAssembly(xmlAssemblyInformation),
                 }); ;
+            }
+
+            if (configuration.BackendEnvironmentInformation == null)
+            {
+                throw new Exception("The configuration has no BackendEnvironmentInformation element. Aborting.");
             }
 
             newConfig.BackendEnvironmentInformation = new BackendEnvironmentInformation

@@ -21,7 +21,7 @@ namespace InformationCollector.CLI.Config.Xml
         public string ActivationAddress { get; set; }
 
         /// <summary>
-        /// Must be present in the file; CreateFrom dereferences it without a null check.
+        /// Must be present in the file; CreateFrom throws without it.
         /// </summary>
         [XmlElement(ElementName = "BackendEnvironmentInformation")]
         public XmlBackendEnvironmentInformation BackendEnvironmentInformation { get; set; }
