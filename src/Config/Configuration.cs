@@ -39,7 +39,7 @@ namespace InformationCollector.CLI.Config
                     DisplayName = xmlAssemblyInformation.DisplayName,
                     InstallationPaths = xmlAssemblyInformation.InstallationPaths,
                     LicensePaths = GetLicensePathContainerForAssembly(xmlAssemblyInformation),
-                }); ;
+                });
             }
 
             if (configuration.BackendEnvironmentInformation == null)
